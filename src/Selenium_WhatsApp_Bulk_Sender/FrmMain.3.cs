@@ -161,6 +161,37 @@ namespace Selenium_WhatsApp_Bulk_Sender
             openPanel(pnlMessages);
         }
 
+        private void lblAttachments_Click(object sender, EventArgs e)
+        {
+            selectLabel(lblAttachments);
+            openPanel(pnlAttachments);
+        }
+
+        /// <summary>
+        /// Lists the saved campaigns in the order of histories, so a list index is a histories
+        /// index.
+        /// </summary>
+        private void lblHistory_Click(object sender, EventArgs e)
+        {
+            selectLabel(lblHistory);
+            openPanel(pnlHistory);
+            LstHistory.Items.Clear();
+            foreach (History history in histories)
+            {
+                LstHistory.Items.Add(new ListViewItem(new[] { history.CampaignName, history.TotalNumbers.ToString(), history.Date.ToString() }));
+            }
+        }
+
+        private void btnextMsg_Click(object sender, EventArgs e)
+        {
+            lblAttachments_Click(sender, e);
+        }
+
+        private void btnNextattach_Click(object sender, EventArgs e)
+        {
+            label17_Click(sender, e);
+        }
+
         private void label14_Click(object sender, EventArgs e)
         {
 
@@ -175,6 +206,7 @@ namespace Selenium_WhatsApp_Bulk_Sender
             selectLabel(lblready);
             openPanel(pnlReady);
             pnlWaitReady.Visible = true;
+            settings = ReadSettings();
 
             this.lblRevTotalnumbers.Text = (this.dtgNumbers.Rows.Count - 1).ToString();
             lblRevSecBetweenmsgs.Text = settings.SecondsBetweenMessages.ToString();
@@ -200,6 +232,22 @@ namespace Selenium_WhatsApp_Bulk_Sender
             lblAttachFail.Text = "0";
             lblAttachSuccess.Text = "0";
             lblState.Text = "Preparing ...";
+        }
+
+        private void btnStartCampaign_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnReport_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void deleteThisToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void clearAllToolStripMenuItem_Click(object sender, EventArgs e)
+        {
         }
     }
 }

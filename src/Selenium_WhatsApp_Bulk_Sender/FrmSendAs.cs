@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace Selenium_WhatsApp_Bulk_Sender
+{
+    public class FrmSendAs : Form
+    {
+        public FrmSendAs(TextBox txt)
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace bulk_sender
+{
+    public static class WhatsAppWeb
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the SpreadsheetLight library, which the package registry does not serve.
+namespace SpreadsheetLight
+{
+    public class SLDocument
+    {
+    }
+}

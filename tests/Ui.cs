@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The program's forms share one X display and one set of files beside the program.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Selenium_WhatsApp_Bulk_Sender.Tests
+{
+    /// <summary>
+    /// Drives the program's own forms: their private members by reflection, and each modal dialog
+    /// or message box that a path opens answered in turn, as a person would.
+    /// </summary>
+    internal static class Ui
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Get<T>(object obj, string name)
+        {
+            return (T)obj.GetType().GetField(name, Any).GetValue(obj);
+        }
+
+        public static void Set(object obj, string name, object value)
+        {
+            obj.GetType().GetField(name, Any).SetValue(obj, value);
+        }
+
+        public static object Call(object obj, string name, params object[] args)
+        {
+            return obj.GetType().GetMethod(name, Any).Invoke(obj, args);
+        }
+
+        /// <summary>
+        /// Runs action; each modal form it opens is handed to the next answer, which must close
+        /// it. Returns the captions of the forms answered.
+        /// </summary>
+        public static List<string> Answer(Action action, params Action<Form>[] answers)
+        {
+            var captions = new List<string>();
+            var seen = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !seen.Contains(f));
+                if (open == null || captions.Count >= answers.Length)
+                {
+                    return;
+                }
+                seen.Add(open);
+                captions.Add(open.Text);
+                answers[captions.Count - 1](open);
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return captions;
+        }
+
+        /// <summary>Closes a message box or dialog with the given result.</summary>
+        public static Action<Form> Close(DialogResult result)
+        {
+            return f => f.DialogResult = result;
+        }
+    }
+}
