@@ -6,7 +6,7 @@ namespace Selenium_WhatsApp_Bulk_Sender
     partial class FrmMain
     {
         /// <summary>Gives a control its caption and its place.</summary>
-        private static T Put<T>(T control, string text, int x, int y, int width, int height) where T : Control
+        internal static T Put<T>(T control, string text, int x, int y, int width, int height) where T : Control
         {
             control.Text = text;
             control.Bounds = new Rectangle(x, y, width, height);
