@@ -65,6 +65,20 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
             return captions;
         }
 
+        /// <summary>Opens the main window behind the licence gate, as the free trial.</summary>
+        public static FrmMain StartTrial()
+        {
+            var form = new FrmMain();
+            Answer(form.Show, Close(DialogResult.OK), Close(DialogResult.OK));
+            return form;
+        }
+
+        /// <summary>Raises a control's event as a person would, through its On... method.</summary>
+        public static void Raise(Control control, string onEvent, EventArgs args)
+        {
+            control.GetType().GetMethod(onEvent, Any, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
+        }
+
         /// <summary>Closes a message box or dialog with the given result.</summary>
         public static Action<Form> Close(DialogResult result)
         {

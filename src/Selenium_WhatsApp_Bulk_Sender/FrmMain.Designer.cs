@@ -118,7 +118,7 @@ namespace Selenium_WhatsApp_Bulk_Sender
             pnlSettings.Controls.Add(Put(txtCamName, "", 210, 158, 235, 20));
             pnlSettings.Controls.Add(Put(btnAdvancedSettings, "Advanced Settings", 20, 195, 150, 28));
             pnlSettings.Controls.Add(Put(grpAdvancedSettings, "Advanced Settings", 20, 195, 680, 190));
-            pnlSettings.Controls.Add(Put(label32, "Campaign & tools :", 20, 400, 300, 20));
+            pnlSettings.Controls.Add(Put(label32, "Campaign and tools :", 20, 400, 300, 20));
             pnlSettings.Controls.Add(Put(button7, "Save Campaign", 20, 425, 120, 30));
             pnlSettings.Controls.Add(Put(button8, "Load Campaign", 150, 425, 120, 30));
             pnlSettings.Controls.Add(Put(button3, "License Info", 280, 425, 120, 30));
