@@ -11,7 +11,10 @@ using OpenQA.Selenium;
 using OpenQA.Selenium.Support.Extensions;
 using Selenium_WhatsApp_Bulk_Sender.SeleniumClasses;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace Selenium_WhatsApp_Bulk_Sender
@@ -234,20 +237,162 @@ namespace Selenium_WhatsApp_Bulk_Sender
             lblState.Text = "Preparing ...";
         }
 
-        private void btnStartCampaign_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Sends every row with a number through WhatsApp Web off the UI thread, keeping the
+        /// waits of the settings, until the rows end or Cancel is raised; the run goes to history.
+        /// </summary>
+        private async void btnStartCampaign_Click(object sender, EventArgs e)
         {
+            pnlWaitReady.Visible = false;
+            pnlProcessSend.Visible = true;
+            Cancel = false;
+            report = new List<ReportModel>();
+            if (settings.Browser == "Chrome")
+            {
+                CheckChromeDriver();
+            }
+            int messageTimeout = (int)numMessageTimeout.Value, attachTimeout = (int)numWaitAttachment.Value;
+            List<CampaignData> rows = new List<CampaignData>();
+            foreach (DataGridViewRow row in dtgNumbers.Rows)
+            {
+                if (row.Cells[0].Value != null && row.Cells[0].Value.ToString() != "")
+                {
+                    rows.Add(new CampaignData { Number = row.Cells[0].Value.ToString(), Name = Cell(row, 1), Message = FillMessage(row), Attachment = Cell(row, 3), AttachType = Cell(row, 4) });
+                }
+            }
+            pnlStatAttach.Visible = rows.Exists(r => r.Attachment != "");
+            int success = 0, fails = 0, attachSuccess = 0, attachFail = 0;
+            Action<string> show = state => Invoke(new Action(() =>
+            {
+                lblState.Text = state;
+                lblsuccess.Text = success.ToString();
+                lblFails.Text = fails.ToString();
+                lblAttachSuccess.Text = attachSuccess.ToString();
+                lblAttachFail.Text = attachFail.ToString();
+            }));
+            lblState.Text = "Opening WhatsApp Web ...";
+            try
+            {
+                await Task.Run(() =>
+                {
+                    browser = SeleniumDriver.Start(settings);
+                    WhatsAppWeb.Open(browser, settings.PageTimeout);
+                    for (int i = 0; i < rows.Count && !Cancel; i++)
+                    {
+                        CampaignData row = rows[i];
+                        show("Sending to " + row.Number + " ...");
+                        ReportModel rep = new ReportModel { Number = row.Number, Name = row.Name, Message = "Failed", Attachment = row.Attachment == "" ? "" : "Failed" };
+                        try
+                        {
+                            if (!WhatsAppWeb.OpenChat(browser, row.Number, row.Message, messageTimeout))
+                            {
+                                rep.Message = "Invalid number";
+                            }
+                            else
+                            {
+                                if (row.Message != "")
+                                {
+                                    WhatsAppWeb.Send(browser, messageTimeout);
+                                }
+                                rep.Message = "Sent";
+                                if (row.Attachment != "")
+                                {
+                                    WhatsAppWeb.Attach(browser, row.Attachment, row.AttachType, attachTimeout);
+                                    rep.Attachment = "Sent";
+                                }
+                            }
+                        }
+                        catch (WebDriverException)
+                        {
+                        }
+                        success += rep.Message == "Sent" ? 1 : 0;
+                        fails += rep.Message == "Sent" ? 0 : 1;
+                        attachSuccess += rep.Attachment == "Sent" ? 1 : 0;
+                        attachFail += rep.Attachment == "Failed" ? 1 : 0;
+                        rep.Time = DateTime.Now.ToString();
+                        report.Add(rep);
+                        if (i + 1 < rows.Count)
+                        {
+                            int wait = SecondsToWait(i + 1);
+                            show("Waiting " + wait + " seconds ...");
+                            for (int t = 0; t < wait * 10 && !Cancel; t++)
+                            {
+                                Thread.Sleep(100);
+                            }
+                        }
+                    }
+                });
+                show(Cancel ? "Campaign cancelled !!" : "Campaign finished !!");
+            }
+            catch (Exception ex)
+            {
+                show("Campaign stopped !!");
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            if (browser != null)
+            {
+                browser.Quit();
+                browser = null;
+            }
+            histories.Add(new History { CampaignName = txtCamName.Text, TotalNumbers = rows.Count, Date = DateTime.Now, Reports = report });
+            History.SaveData(histories);
+        }
+
+        private static string Cell(DataGridViewRow row, int column)
+        {
+            return row.Cells[column].Value == null ? "" : row.Cells[column].Value.ToString();
+        }
+
+        /// <summary>The row's message with [Name] and [Col1]..[ColN] (the extra columns) filled in.</summary>
+        private string FillMessage(DataGridViewRow row)
+        {
+            string message = Cell(row, 2).Replace("[Name]", Cell(row, 1));
+            for (int k = 1; k + 4 < dtgNumbers.ColumnCount; k++)
+            {
+                message = message.Replace("[Col" + k + "]", Cell(row, k + 4));
+            }
+            return message;
+        }
+
+        /// <summary>Seconds to wait after the sent-th message: the pause between messages, plus the long pause after every X.</summary>
+        private int SecondsToWait(int sent)
+        {
+            int wait = settings.SecondsBetweenMessages;
+            if (settings.WaitAfterXMessages > 0 && sent % settings.WaitAfterXMessages == 0)
+            {
+                wait += settings.SecondsAfterXMessages;
+            }
+            return wait;
         }
 
         private void btnReport_Click(object sender, EventArgs e)
         {
+            FrmBack frmBack = new FrmBack();
+            frmBack.Show(this);
+            new FrmReport(report).ShowDialog();
+            frmBack.Close();
         }
 
         private void deleteThisToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (LstHistory.SelectedItems.Count > 0)
+            {
+                histories.RemoveAt(LstHistory.SelectedItems[0].Index);
+                History.SaveData(histories);
+                lblHistory_Click(null, null);
+                return;
+            }
+            MessageBox.Show("Please select the row first !!.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         private void clearAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (MessageBox.Show("Are you sure to delete all history ??", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+            {
+                histories.Clear();
+                History.SaveData(histories);
+                lblHistory_Click(null, null);
+            }
         }
     }
 }
