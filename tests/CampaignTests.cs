@@ -14,30 +14,31 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
         private static readonly string Log = "/tmp/whatsapp_web_" + new Uri(bulk_sender.WhatsAppWeb.Address).Port + ".log";
         private static readonly string HistoryFile = Application.StartupPath + "\\history.bin";
 
-        private static FrmMain Form(params object[][] rows)
+        private static T Start<T>(T form) where T : Form
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Environment.SetEnvironmentVariable("CHROMIUM_FLAGS", Environment.GetEnvironmentVariable("CHROMIUM_FLAGS") + " --headless");
             File.Delete(HistoryFile);
-            var form = new FrmMain();
             _ = form.Handle;
-            var grid = Ui.Get<DataGridView>(form, "dtgNumbers");
+            return form;
+        }
+
+        private static FrmMain Campaign(params object[][] rows)
+        {
+            FrmMain form = Start(new FrmMain());
+            DataGridView grid = Ui.Get<DataGridView>(form, "dtgNumbers");
             grid.Columns.Add("Col1", "Col1");
-            foreach (object[] row in rows)
-            {
-                grid.Rows.Add(row);
-            }
+            rows.ToList().ForEach(row => grid.Rows.Add(row));
             Ui.Get<TextBox>(form, "txtCamName").Text = "Try";
             Ui.Call(form, "label17_Click", null, null);
             return form;
         }
 
-        /// <summary>Runs until done (control pumped, with during called meanwhile); the captions of any dialogs.</summary>
-        private static List<string> Until(Func<bool> done, Action start, Action during = null)
+        private static List<string> Until(Form form, string start, Func<bool> done, Action during = null)
         {
             return Ui.Answer(() =>
             {
-                start();
+                Ui.Call(form, start, null, null);
                 for (DateTime end = DateTime.Now.AddMinutes(2); !done() && DateTime.Now < end; Thread.Sleep(20))
                 {
                     Application.DoEvents();
@@ -48,21 +49,21 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
 
         private static List<string> Run(FrmMain form, Action during = null)
         {
-            return Until(() => Ui.Get<Label>(form, "lblState").Text.EndsWith("!!"), () => Ui.Call(form, "btnStartCampaign_Click", null, null), during);
+            return Until(form, "btnStartCampaign_Click", () => Ui.Get<Label>(form, "lblState").Text.EndsWith("!!"), during);
         }
 
         [Fact]
         public void CampaignSendsEachRowReportsAndSavesTheRun()
         {
             string file = Path.GetTempFileName();
-            using (FrmMain form = Form(new object[] { "15550001", "Ann", "Hi [Name], code [Col1]", file, "Documents", "A7" },
+            using (FrmMain form = Campaign(new object[] { "15550001", "Ann", "Hi [Name], code [Col1]", file, "Documents", "A7" },
                 new object[] { "15559999", "Bob", "Hi [Name]" }, new object[] { "15550002", "Cy", "Hello [Col1]" }))
             {
                 long start = File.Exists(Log) ? new FileInfo(Log).Length : 0;
                 Assert.Empty(Run(form));
                 Assert.Equal(new[] { "15550001\tHi Ann, code A7\t", "15550001\t\t" + Path.GetFileName(file) + " (Documents)", "15550002\tHello \t" },
                     File.ReadAllText(Log).Substring((int)start).TrimEnd('\n').Split('\n'));
-                Assert.Equal(new[] { "2", "1", "1", "0" }, new[] { "lblsuccess", "lblFails", "lblAttachSuccess", "lblAttachFail" }.Select(l => Ui.Get<Label>(form, l).Text));
+                Assert.Equal("2 1 1 0", string.Join(" ", new[] { "lblsuccess", "lblFails", "lblAttachSuccess", "lblAttachFail" }.Select(l => Ui.Get<Label>(form, l).Text)));
                 Assert.Equal(new[] { "Sent Sent", "Invalid number ", "Sent " }, Ui.Get<List<ReportModel>>(form, "report").Select(r => r.Message + " " + r.Attachment));
                 History saved = History.LoadData().Single();
                 Assert.Equal("Try 3 3", saved.CampaignName + " " + saved.TotalNumbers + " " + saved.Reports.Count);
@@ -76,7 +77,7 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
         [Fact]
         public void PausesAfterEveryXMessagesAndCancelStopsTheLoop()
         {
-            using (FrmMain form = Form(new object[] { "15550001", "", "a" }, new object[] { "15550002", "", "b" }, new object[] { "15550003", "", "c" }))
+            using (FrmMain form = Campaign(new object[] { "15550001", "", "a" }, new object[] { "15550002", "", "b" }, new object[] { "15550003", "", "c" }))
             {
                 Settings settings = Ui.Get<Settings>(form, "settings");
                 settings.SecondsBetweenMessages = 1;
@@ -100,20 +101,16 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
         [Fact]
         public void ValidatorSplitsTheNumbersAndKeepsTheTrialLimit()
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            using (var form = new FrmFilterNumbers(true))
+            using (FrmFilterNumbers form = Start(new FrmFilterNumbers(true)))
             {
-                _ = form.Handle;
                 TextBox text = Ui.Get<TextBox>(form, "txtNumbers");
                 text.Text = string.Join("\r\n", Enumerable.Range(10, 26).Select(i => "+1 (555) 00-" + i));
                 List<string> numbers = null;
                 Assert.Equal(new[] { "Trial Error" }, Ui.Answer(() => numbers = (List<string>)Ui.Call(form, "ReadNumbers"), Ui.Close(DialogResult.OK)));
-                Assert.Equal(25, numbers.Count);
-                Assert.Equal("15550010", numbers[0]);
+                Assert.Equal("25 15550010", numbers.Count + " " + numbers[0]);
                 text.Text = "+1 555-0001\r\n15559999\r\n\r\n1 555 0002";
-                Assert.Empty(Until(() => Ui.Get<Button>(form, "btnStart").Enabled, () => Ui.Call(form, "btnStart_Click", null, null)));
-                Assert.Equal("15550001 15550002", string.Join(" ", Ui.Get<ListBox>(form, "lstValid").Items.Cast<string>()));
-                Assert.Equal("15559999", string.Join(" ", Ui.Get<ListBox>(form, "lstInvalid").Items.Cast<string>()));
+                Assert.Empty(Until(form, "btnStart_Click", () => Ui.Get<Button>(form, "btnStart").Enabled));
+                Assert.Equal("15550001 15550002 | 15559999", string.Join(" | ", new[] { "lstValid", "lstInvalid" }.Select(l => string.Join(" ", Ui.Get<ListBox>(form, l).Items.Cast<string>()))));
             }
         }
     }

@@ -15,10 +15,8 @@ namespace Selenium_WhatsApp_Bulk_Sender
         private bool IsTrial;
         private TextBox txtNumbers;
         private Button btnStart;
-        private ListBox lstValid;
-        private ListBox lstInvalid;
-        private Label lblValid;
-        private Label lblInvalid;
+        private ListBox lstValid, lstInvalid;
+        private Label lblValid, lblInvalid;
 
         public FrmFilterNumbers(bool IsTrial)
         {

@@ -13,6 +13,7 @@ using Selenium_WhatsApp_Bulk_Sender.SeleniumClasses;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -255,20 +256,19 @@ namespace Selenium_WhatsApp_Bulk_Sender
             List<CampaignData> rows = new List<CampaignData>();
             foreach (DataGridViewRow row in dtgNumbers.Rows)
             {
-                if (row.Cells[0].Value != null && row.Cells[0].Value.ToString() != "")
+                if (Cell(row, 0) != "")
                 {
-                    rows.Add(new CampaignData { Number = row.Cells[0].Value.ToString(), Name = Cell(row, 1), Message = FillMessage(row), Attachment = Cell(row, 3), AttachType = Cell(row, 4) });
+                    rows.Add(new CampaignData { Number = Cell(row, 0), Name = Cell(row, 1), Message = FillMessage(row), Attachment = Cell(row, 3), AttachType = Cell(row, 4) });
                 }
             }
             pnlStatAttach.Visible = rows.Exists(r => r.Attachment != "");
-            int success = 0, fails = 0, attachSuccess = 0, attachFail = 0;
             Action<string> show = state => Invoke(new Action(() =>
             {
                 lblState.Text = state;
-                lblsuccess.Text = success.ToString();
-                lblFails.Text = fails.ToString();
-                lblAttachSuccess.Text = attachSuccess.ToString();
-                lblAttachFail.Text = attachFail.ToString();
+                lblsuccess.Text = report.Count(r => r.Message == "Sent").ToString();
+                lblFails.Text = report.Count(r => r.Message != "Sent").ToString();
+                lblAttachSuccess.Text = report.Count(r => r.Attachment == "Sent").ToString();
+                lblAttachFail.Text = report.Count(r => r.Attachment == "Failed").ToString();
             }));
             lblState.Text = "Opening WhatsApp Web ...";
             try
@@ -305,10 +305,6 @@ namespace Selenium_WhatsApp_Bulk_Sender
                         catch (WebDriverException)
                         {
                         }
-                        success += rep.Message == "Sent" ? 1 : 0;
-                        fails += rep.Message == "Sent" ? 0 : 1;
-                        attachSuccess += rep.Attachment == "Sent" ? 1 : 0;
-                        attachFail += rep.Attachment == "Failed" ? 1 : 0;
                         rep.Time = DateTime.Now.ToString();
                         report.Add(rep);
                         if (i + 1 < rows.Count)

@@ -7,7 +7,7 @@ namespace SeleniumExtras.WaitHelpers
 {
     public static class ExpectedConditions
     {
-        /// <summary>The element, once it is in the page (a missing one throws, which waits ignore).</summary>
+        /// <summary>The element, once it is in the page.</summary>
         public static Func<IWebDriver, IWebElement> ElementExists(By locator)
         {
             return driver => driver.FindElement(locator);
