@@ -25,7 +25,7 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
 
         private static FrmMain Campaign(params object[][] rows)
         {
-            FrmMain form = Start(new FrmMain());
+            FrmMain form = Start(Ui.StartTrial());
             DataGridView grid = Ui.Get<DataGridView>(form, "dtgNumbers");
             grid.Columns.Add("Col1", "Col1");
             rows.ToList().ForEach(row => grid.Rows.Add(row));
