@@ -151,7 +151,7 @@ namespace Selenium_WhatsApp_Bulk_Sender
                            {
                                dynamic prd = null;
                                string s = Application.ProductVersion.ToString();
-                               prd = JsonConvert.DeserializeObject(new WebClient().DownloadString("https://updates.example/Products/GetProductVersion?productId=" + ProductInfo.GetProductSlug()));
+                               prd = JsonConvert.DeserializeObject(new WebClient().DownloadString(ProductInfo.Server + "/Products/GetProductVersion?productId=" + ProductInfo.GetProductSlug()));
                                if (s != (string)prd.version)
                                {
                                    if ((string)prd.version != "")
