@@ -45,7 +45,7 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
         {
             using (var form = new FrmMain())
             {
-                Assert.Equal(new[] { "License", "Free Trial" }, Load(form, Ui.Close(DialogResult.OK), Ui.Close(DialogResult.OK)));
+                Assert.Equal(new[] { "License", "Free Trial" }, Load(form, Ui.Press("Free Trial"), Ui.Close(DialogResult.OK)));
                 Assert.True(form.Enabled && Ui.Get<bool>(form, "IsTrial"));
             }
         }

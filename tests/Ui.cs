@@ -69,7 +69,7 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
         public static FrmMain StartTrial()
         {
             var form = new FrmMain();
-            Answer(form.Show, Close(DialogResult.OK), Close(DialogResult.OK));
+            Answer(form.Show, Press("Free Trial"), Close(DialogResult.OK));
             return form;
         }
 
@@ -77,6 +77,12 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
         public static void Raise(Control control, string onEvent, EventArgs args)
         {
             control.GetType().GetMethod(onEvent, Any, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
+        }
+
+        /// <summary>Presses the dialog's button with that caption.</summary>
+        public static Action<Form> Press(string caption)
+        {
+            return f => f.Controls.OfType<Button>().First(b => b.Text == caption).PerformClick();
         }
 
         /// <summary>Closes a message box or dialog with the given result.</summary>

@@ -35,7 +35,7 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
         [Fact]
         public void TheServersVersionIsComparedAndItsSetupDownloadedAndStarted()
         {
-            using (var frm = new FrmUpdates(false, new PurchaseCode(), false, false, null, ""))
+            using (var frm = new FrmUpdates(true, new PurchaseCode(), false, false, null, ""))
             {
                 Ui.Call(frm, "CheckVersion", false);
                 Assert.Equal("Latest Version : 1.0.0.0", Ui.Get<Label>(frm, "lblLatest").Text);
@@ -48,7 +48,7 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
         [Fact]
         public void TheUpdaterRecordsChromiumsMajorVersionWhichCheckChromeDriverReads()
         {
-            using (var form = new FrmMain())
+            using (var form = Ui.StartTrial())
             {
                 Ui.Call(form, "button9_Click", null, EventArgs.Empty);
                 var chromium = Process.Start(new ProcessStartInfo("chromium", "--version") { UseShellExecute = false, RedirectStandardOutput = true });
@@ -64,7 +64,7 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
         {
             string server = ProductInfo.Server;
             ProductInfo.Server = "http://127.0.0.1:9";
-            using (var frm = new FrmUpdates(false, new PurchaseCode(), true, false, null, ""))
+            using (var frm = new FrmUpdates(true, new PurchaseCode(), true, false, null, ""))
             {
                 Assert.Equal(new[] { "Error" }, Ui.Answer(() => Ui.Call(frm, "CheckVersion", true), Ui.Close(DialogResult.OK)));
             }
