@@ -11,7 +11,7 @@ python3 stubs/whatsapp_web.py "$WHATSAPP_PORT" &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 x() { if [ -n "$DISPLAY" ]; then "$@"; else xvfb-run -a -s "-screen 0 1280x800x24" "$@"; fi; }
 if [ "$1" = test ]; then
-    x dotnet test tests
+    x dotnet test tests --logger "console;verbosity=normal"
 else
     dotnet build src -nologo -v q
     x mono src/bin/Debug/net48/Selenium_WhatsApp_Bulk_Sender.exe

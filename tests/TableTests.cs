@@ -1,17 +1,25 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
 namespace Selenium_WhatsApp_Bulk_Sender.Tests
 {
-    public class TableTests
+    public class TableTests : IDisposable
     {
-        private readonly DataGridView dtg = Ui.Get<DataGridView>(new FrmMain(), "dtgNumbers");
+        private readonly FrmMain form = Ui.StartTrial();
+        private readonly DataGridView dtg;
 
         public TableTests()
         {
+            dtg = Ui.Get<DataGridView>(form, "dtgNumbers");
             dtg.Rows.Add("1000", "N0");
             dtg.Rows.Add("1001", "N1");
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
         }
 
         private static string Call(object dialog, string handler, params object[] args) => string.Concat(Ui.Answer(() => Ui.Call(dialog, handler, args), Ui.Close(DialogResult.OK)));
