@@ -70,5 +70,23 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
             Call(sendAs, "Choose_Click", sendAs.Controls[1], null);
             Assert.Equal(new[] { null, "/a.jpg", "Documents", "Photos & Videos" }, new[] { dtg[3, 0].Value, dtg[3, 1].Value, dtg[4, 1].Value, txt.Text });
         }
+
+        [Fact]
+        public void ASavedCampaignLoadsWithAllItsExtraColumns()
+        {
+            string file = System.IO.Path.GetTempPath() + System.Guid.NewGuid() + ".wbc";
+            dtg.Columns.Add("Col1", "Col1");
+            dtg.Columns.Add("Col2", "Col2");
+            dtg[6, 1].Value = "b";
+            Assert.Equal(new[] { "Save As", "Success" }, Ui.Answer(() => Ui.Call(form, "button7_Click_1", null, null), Ui.Pick(file), Ui.Close(DialogResult.OK)));
+            dtg.ColumnCount = 5;
+            Ui.Answer(() => Ui.Call(form, "button8_Click", null, null), Ui.Pick(file));
+            for (System.DateTime end = System.DateTime.Now.AddSeconds(20); Application.OpenForms.OfType<FrmBackLoad>().Any() && System.DateTime.Now < end; )
+            {
+                Application.DoEvents();
+            }
+            Assert.Equal("Col2 1001 b", dtg.Columns[6].HeaderText + " " + dtg[0, 1].Value + " " + dtg[6, 1].Value);
+            System.IO.File.Delete(file);
+        }
     }
 }

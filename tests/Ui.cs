@@ -85,6 +85,21 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
             return f => f.Controls.OfType<Button>().First(b => b.Text == caption).PerformClick();
         }
 
+        /// <summary>Types the file's path into a file dialog and opens or saves it.</summary>
+        public static Action<Form> Pick(string file)
+        {
+            return f =>
+            {
+                var all = new List<Control> { f };
+                for (int i = 0; i < all.Count; i++)
+                {
+                    all.AddRange(all[i].Controls.Cast<Control>());
+                }
+                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            };
+        }
+
         /// <summary>Closes a message box or dialog with the given result.</summary>
         public static Action<Form> Close(DialogResult result)
         {
