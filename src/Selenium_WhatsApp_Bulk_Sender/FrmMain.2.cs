@@ -158,8 +158,11 @@ namespace Selenium_WhatsApp_Bulk_Sender
                                    {
                                        if (MessageBox.Show("A new version(" + (string)prd.version + ") is available, Download & Install now ?", "New Update Available", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                                        {
-                                           FrmUpdates updForm = new FrmUpdates(IsTrial, prcode, true, ValidReseller, licenseReseller, ResellerWebsite);
-                                           updForm.ShowDialog();
+                                           Invoke(new Action(() =>
+                                           {
+                                               FrmUpdates updForm = new FrmUpdates(IsTrial, prcode, true, ValidReseller, licenseReseller, ResellerWebsite);
+                                               updForm.ShowDialog();
+                                           }));
                                        }
                                    }
                                }

@@ -335,13 +335,17 @@ namespace Selenium_WhatsApp_Bulk_Sender
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.FileName = Application.StartupPath + "\\ChromeDriverUpdater.exe";
                 // The updatenow argument is passed to the external updater. The form is disabled
-                // and the UI thread blocks in WaitForExit, so the user cannot start a campaign
-                // while the driver is being replaced.
+                // and this method waits for the updater to exit, painting the window meanwhile, so
+                // the user cannot start a campaign while the driver is being replaced.
                 startInfo.Arguments = "updatenow";
                 process.StartInfo = startInfo;
                 this.Enabled = false;
                 process.Start();
-                process.WaitForExit();
+                while (!process.WaitForExit(100))
+                {
+                    Application.DoEvents();
+                }
+                process.Dispose();
                 // The form is re-enabled only after the updater exits. If Start throws, the
                 // exception escapes and the form stays disabled.
                 this.Enabled = true;
