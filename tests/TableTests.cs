@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -74,19 +75,19 @@ namespace Selenium_WhatsApp_Bulk_Sender.Tests
         [Fact]
         public void ASavedCampaignLoadsWithAllItsExtraColumns()
         {
-            string file = System.IO.Path.GetTempPath() + System.Guid.NewGuid() + ".wbc";
+            string file = Path.GetTempPath() + Guid.NewGuid() + ".wbc";
             dtg.Columns.Add("Col1", "Col1");
             dtg.Columns.Add("Col2", "Col2");
             dtg[6, 1].Value = "b";
             Assert.Equal(new[] { "Save As", "Success" }, Ui.Answer(() => Ui.Call(form, "button7_Click_1", null, null), Ui.Pick(file), Ui.Close(DialogResult.OK)));
             dtg.ColumnCount = 5;
             Ui.Answer(() => Ui.Call(form, "button8_Click", null, null), Ui.Pick(file));
-            for (System.DateTime end = System.DateTime.Now.AddSeconds(20); Application.OpenForms.OfType<FrmBackLoad>().Any() && System.DateTime.Now < end; )
+            for (DateTime end = DateTime.Now.AddSeconds(20); Application.OpenForms.OfType<FrmBackLoad>().Any() && DateTime.Now < end; )
             {
                 Application.DoEvents();
             }
             Assert.Equal("Col2 1001 b", dtg.Columns[6].HeaderText + " " + dtg[0, 1].Value + " " + dtg[6, 1].Value);
-            System.IO.File.Delete(file);
+            File.Delete(file);
         }
     }
 }
