@@ -4,7 +4,7 @@
  * window can be dragged by that label. Menu clicks call selectLabel and then openPanel, so exactly
  * one menu label is highlighted and exactly one content panel is visible. The ready handler copies
  * the number count and the wait values from settings into review labels, and resets the send
- * counters before a run.
+ * counters before a run. The campaign itself runs from the ready screen, and its end goes to history.
  */
 using bulk_sender;
 using OpenQA.Selenium;
