@@ -237,7 +237,7 @@ namespace Selenium_WhatsApp_Bulk_Sender
             Label lbl = (Label)sender;
             if (lbl.Tag == null)
             {
-                lbl.BackColor = Color.FromArgb(100, int.Parse("45"), int.Parse("75"), int.Parse("109"));
+                lbl.BackColor = Color.FromArgb(100, 45, 75, 109);
             }
         }
 
@@ -263,7 +263,7 @@ namespace Selenium_WhatsApp_Bulk_Sender
             Label lbl = (Label)sender;
             if (lbl.Tag == null)
             {
-                lbl.BackColor = Color.FromArgb(100, int.Parse("45"), int.Parse("75"), int.Parse("109"));
+                lbl.BackColor = Color.FromArgb(100, 45, 75, 109);
             }
         }
 
