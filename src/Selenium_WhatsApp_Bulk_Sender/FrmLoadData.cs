@@ -68,14 +68,14 @@ namespace Selenium_WhatsApp_Bulk_Sender
                     MessageBox.Show("This version will only load the first 25 Numbers !!.", "Trial Error");
                     break;
                 }
-                object[] rw = new object[dtgNumbers.ColumnCount];
+                object[] row = new object[dtgNumbers.ColumnCount];
                 for (int c = 1; c <= cols; c++)
                 {
-                    rw[c + 4] = sl.GetCellValueAsString(r, c);
+                    row[c + 4] = sl.GetCellValueAsString(r, c);
                 }
-                rw[0] = rw[cmbNumber.SelectedIndex + 5];
-                rw[1] = rw[cmbName.SelectedIndex + 5];
-                dtgNumbers.Rows.Add(rw);
+                row[0] = row[cmbNumber.SelectedIndex + 5];
+                row[1] = row[cmbName.SelectedIndex + 5];
+                dtgNumbers.Rows.Add(row);
             }
             Close();
         }
